@@ -1,0 +1,99 @@
+using UnityEngine;
+using UnityEngine.Events;
+
+public class ButtonBehaviour : MonoBehaviour
+{
+    [SerializeField] private float _surfacingDuration = 2f;
+    [SerializeField] private float _submergingDuration = 1f;
+    
+    private Vector3 _starterPos = Vector3.zero;
+    
+    [SerializeField] UnityEvent _onActivateButtonEvent;
+
+    [SerializeField] private Transform _buttonTransform;
+    [SerializeField] private Transform _undergroundTransform;
+    [SerializeField] private bool _startSubmerged;
+
+    private bool _isInMotion = false;
+    private bool _isSubmerging = false;
+    private float _gateMotionCounter;
+    void Start()
+    {
+        // The position is captured once at Start. Later moves of the button transform do not
+        // change the surfaced height.
+        _starterPos = _buttonTransform.position;
+
+        if (_startSubmerged)
+        {
+            _isSubmerging = false;
+            // _isSubmerging is false, so the first motion runs from the start position down to
+            // underground, and the flag then flips to true.
+            ToggleButtonActive();
+        }
+    }
+
+    /// <summary>
+    /// This only starts a motion. The direction comes from _isSubmerging, and calls made while a
+    /// motion is running are ignored.
+    /// </summary>
+    public void ToggleButtonActive()
+    {
+        if (_isInMotion)
+            return;
+
+        _isInMotion = true;
+    }
+
+    private void ButtonActivate()
+    {
+        _onActivateButtonEvent?.Invoke();
+        GameObject.FindGameObjectWithTag("buttonClick").GetComponent<AudioSource>().Play();
+    }
+    
+    // Update is called once per frame
+    void Update()
+    {
+        if (!_isInMotion)
+            return;
+        
+        if (_isSubmerging)
+            UpdateGateInMotion(_submergingDuration, _undergroundTransform.position, _starterPos);
+        else
+            UpdateGateInMotion(_surfacingDuration, _starterPos, _undergroundTransform.position);
+
+        // At 1 or more the motion is finished. The direction flips, so the next toggle reverses
+        // it.
+        if (_gateMotionCounter >= 1)
+        {
+            _isInMotion = false;
+            _gateMotionCounter = 0;
+            _isSubmerging = !_isSubmerging;
+        }
+    }
+
+    private void UpdateGateInMotion(float duraionMod, Vector3 starterPosition, Vector3 desiredPosition)
+    {
+        var gatePosition = _buttonTransform.position;
+        
+        // The counter goes from 0 to 1 over the given duration. Example: with a 2 s duration at 60
+        // fps, each frame adds about 0.0083. Lerp clamps overshoot at the target.
+        _gateMotionCounter += Time.deltaTime / duraionMod ;
+        
+        gatePosition.y = Mathf.Lerp(starterPosition.y, desiredPosition.y, _gateMotionCounter);
+        
+        _buttonTransform.position = gatePosition;
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        var layerKiller = LayerMask.NameToLayer("Player");
+        // The button only reacts when it is at rest and surfaced, so the event cannot fire again
+        // until it has gone down and come back up.
+        if (!_isInMotion && !_isSubmerging && other.gameObject.layer == layerKiller)
+        {
+            ToggleButtonActive();
+            ButtonActivate();
+            
+        }
+    }
+}
