@@ -44,7 +44,7 @@ public class EnemySpawnManager : MonoBehaviour
     /// </summary>
     List<KeyValuePair<EnemyPool, List<GameObject>>> _enemyPoolList = new List<KeyValuePair<EnemyPool, List<GameObject>>>();
     /// <summary>
-    /// Pending waves ticked in Update. A wave is dropped once its amountToSpawn reaches 0 or below.
+    /// Pending waves ticked in Update. A wave is dropped once its amountToSpawn drops below 0.
     /// </summary>
     List<SpawnEnemiesInfo> _spawnDataToGo = new List<SpawnEnemiesInfo>();
     List<int> _enemyPoolListUsedIndex = new List<int>();
@@ -109,15 +109,15 @@ public class EnemySpawnManager : MonoBehaviour
         _spawnDataToGo.Add(spawnData);
         
         // The first batch appears immediately; later batches follow after each spawnDelay.
-        SpawnEnemiesOnLocation(foundVal);
+        SpawnEnemiesOnLocation(_spawnDataToGo.Count - 1);
     }
 
-    // Default to start at pool 0
-    // lock the enemies to the chosen pool
-    private void SpawnEnemiesOnLocation(int enemiesIndex = 0)
+    // dataIndex is the wave's index in _spawnDataToGo
+    // lock the enemies to the wave's pool
+    private void SpawnEnemiesOnLocation(int dataIndex)
     {
         // selected enemies to use
-        List<GameObject> enemies = _enemyPoolList[enemiesIndex].Value;
+        List<GameObject> enemies = _enemyPoolList[_spawnDataToGo[dataIndex].indexOfEnemyPoolList].Value;
         int EnemiesNum = enemies.FindIndex(x => x.activeSelf == false);
         if (EnemiesNum == -1)
         {
@@ -126,7 +126,6 @@ public class EnemySpawnManager : MonoBehaviour
         }
 
         // prepare the data to be used
-        int dataIndex = Mathf.Clamp(enemiesIndex, 0, _spawnDataToGo.Count - 1);
         SpawnEnemiesInfo spawnData = _spawnDataToGo[dataIndex];
         // Places one enemy per location per call. It stops early once the countdown drops below
         // zero or the next index reaches the pool's last slot.
@@ -184,7 +183,7 @@ public class EnemySpawnManager : MonoBehaviour
             spawnData.spawnDelayCounter -= Time.deltaTime;
             if (spawnData.spawnDelayCounter <= 0)
             {
-                SpawnEnemiesOnLocation(spawnData.indexOfEnemyPoolList);
+                SpawnEnemiesOnLocation(i);
                 spawnData.spawnDelayCounter = spawnData.spawnDelay;
             }
 
@@ -196,6 +195,6 @@ public class EnemySpawnManager : MonoBehaviour
 
         // Finished waves are removed after the loop, so the list is not changed while being
         // indexed.
-        _spawnDataToGo.RemoveAll(x => x.amountToSpawn <= 0);
+        _spawnDataToGo.RemoveAll(x => x.amountToSpawn < 0);
     }
 }

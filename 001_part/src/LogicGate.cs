@@ -4,14 +4,19 @@ public class LogicGate : MonoBehaviour
 {
     public bool isWaveActive;
     public float gateSpeed;
+    private EnemySpawnerLogic enemySpawnerLogic;
     void Start()
     {
-        
+        enemySpawnerLogic = FindAnyObjectByType<EnemySpawnerLogic>();
     }
 
     // Update is called once per frame
     void Update()
     {
+        // The wave comes from the scene's EnemySpawnerLogic, when there is one.
+        if (enemySpawnerLogic != null)
+            isWaveActive = enemySpawnerLogic.isWaveActive;
+
         // The gate rises toward y = 0 while a wave is active and sinks toward y = -1 otherwise.
         // The last step can overshoot either limit by up to gateSpeed * deltaTime.
         if (isWaveActive)

@@ -13,12 +13,14 @@ public class staticBubbleManager : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // timer is public and only ever grows here, so once past 5 the check repeats every frame.
+        // Every 5 seconds a copy of the bubble is spawned here and the timer starts again.
         timer += Time.deltaTime;
         if (timer > 5)
         {
             if (bubble.activeInHierarchy == true)
             {
+                Instantiate(bubble, transform.position, transform.rotation);
+                timer = 0;
             }
         }
     }

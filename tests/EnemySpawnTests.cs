@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static EnemySpawnManager;
+
+public class EnemySpawnTests : Scene
+{
+    static EnemyPool Pool(EnemyType type, int amount)
+    {
+        var prefab = Host.Prefab(type.ToString());
+        prefab.tag = type.ToString();
+        prefab.AddComponent<EnemyHitDetection>();
+        return new EnemyPool { enemyType = type, enemyObj = prefab, enemyAmount = amount };
+    }
+
+    static ArenaManager.SpawnSetEnemiesInfo Set(EnemyType type, int amount, int delay, params Vector3[] points) => new ArenaManager.SpawnSetEnemiesInfo
+    {
+        enemyType = type, amountToSpawn = amount, delayPerWaveSpawn = delay,
+        spawnPoints = points.Select(point => new GameObject("point") { transform = { position = point } }.transform).ToArray(),
+        spawnPointsList = new List<Vector3>(),
+    };
+
+    static ArenaManager Arena(EnemyPool[] pools, params ArenaManager.SpawnSetEnemiesInfo[] sets)
+    {
+        Make<EnemySpawnManager>("spawner").Set("_playerTransform", new GameObject("player").transform).Set("_enemyPools", pools);
+        var arena = Make<ArenaManager>("arena").Set("_spawnSetEnemies", sets);
+        Run(0.02f);
+        return arena;
+    }
+
+    static GameObject[] Active(EnemyType type) => GameObject.FindGameObjectsWithTag(type.ToString());
+
+    [Fact]
+    public void EachWaveSpawnsItsOwnEnemiesAtItsOwnPoints()
+    {
+        var arena = Arena(new[] { Pool(EnemyType.turretEnemy, 3), Pool(EnemyType.movingEnemy, 5) },
+            Set(EnemyType.movingEnemy, 4, 2, new Vector3(-5, 0, 0), new Vector3(5, 0, 0)),
+            Set(EnemyType.turretEnemy, 2, 2, new Vector3(0, 0, 5), new Vector3(0, 0, -5)));
+
+        arena.StartArea();
+        Run(6);
+
+        Assert.Equal(4, Active(EnemyType.movingEnemy).Length);
+        Assert.All(Active(EnemyType.turretEnemy), turret => Assert.Equal(0f, turret.transform.position.x));
+        Assert.Equal(2, Active(EnemyType.turretEnemy).Length);
+    }
+
+    [Fact]
+    public void AWaveLargerThanItsPointsComesWholeOverSeveralDelaysWhileTooSmallAPoolSpawnsNothing()
+    {
+        var arena = Arena(new[] { Pool(EnemyType.turretEnemy, 3), Pool(EnemyType.movingEnemy, 3) },
+            Set(EnemyType.turretEnemy, 3, 1, new Vector3(-5, 0, 0), new Vector3(5, 0, 0)),
+            Set(EnemyType.movingEnemy, 4, 1, new Vector3(0, 0, 5)));
+
+        arena.StartArea();
+        Assert.Equal(2, Active(EnemyType.turretEnemy).Length);
+        Run(0.9f);
+        Assert.Equal(2, Active(EnemyType.turretEnemy).Length);
+        Run(3);
+
+        Assert.Equal(3, Active(EnemyType.turretEnemy).Length);
+        Assert.Empty(Active(EnemyType.movingEnemy));
+    }
+}
