@@ -1,5 +1,5 @@
 // A plain stand-in for Unity (UnityEngine.AI): an agent that walks straight toward its destination
-// at its speed, once a frame. There is no NavMesh.
+// at its speed, once a frame, facing where it walks. There is no NavMesh.
 using System;
 
 namespace UnityEngine.AI
@@ -22,6 +22,7 @@ namespace UnityEngine.AI
             var toTarget = target - transform.position;
             float step = Math.Min(speed * deltaTime, toTarget.magnitude);
             transform.position += toTarget.normalized * step;
+            if (step > 0) transform.rotation = Quaternion.LookRotation(new Vector3(toTarget.x, 0, toTarget.z));
         }
     }
 }
