@@ -62,4 +62,46 @@ public class EnemySpawnTests : Scene
         Assert.Equal(3, Active(EnemyType.turretEnemy).Length);
         Assert.Empty(Active(EnemyType.movingEnemy));
     }
+
+    [Fact]
+    public void AnArenaClosesSpawnsItsSetsInTurnAndOpensOnlyWhenNoPooledEnemyIsActive()
+    {
+        Sound("enemyDestroy");
+        var arena = Arena(new[] { Pool(EnemyType.turretEnemy, 4) },
+            Set(EnemyType.turretEnemy, 2, 1, new Vector3(-5, 0, 0), new Vector3(5, 0, 0)),
+            Set(EnemyType.turretEnemy, 1, 1, new Vector3(0, 0, 5)));
+        int started = 0, ended = 0;
+        var startEvent = new UnityEngine.Events.UnityEvent();
+        startEvent.AddListener(() => started++);
+        var endEvent = new UnityEngine.Events.UnityEvent();
+        endEvent.AddListener(() => ended++);
+        arena.Set("_startAreaEvent", startEvent).Set("_delaySpawnPerWave", 1f).Set("_endAreaEvent", endEvent);
+
+        arena.StartArea();
+        Assert.Equal(1, started);
+        Assert.Equal(2, Active(EnemyType.turretEnemy).Length);
+        Run(1.1f);
+        var turrets = Active(EnemyType.turretEnemy);
+        Assert.Equal(3, turrets.Length);
+
+        turrets[0].GetComponent<EnemyHitDetection>().Idied();
+        turrets[1].GetComponent<EnemyHitDetection>().Idied();
+        Assert.Equal(0, ended);
+        turrets[2].GetComponent<EnemyHitDetection>().Idied();
+        Assert.Equal(1, ended);
+    }
+
+    [Fact]
+    public void NoPoolsNoSpawnSetsAndNoWaveSpawnerLeaveTheSceneRunning()
+    {
+        var manager = Make<EnemySpawnManager>("spawner");
+        Make<ArenaManager>("arena");
+        var arm = Make<LogicGate>("arm");
+        arm.gateSpeed = 1;
+        Run(0.1f);
+        manager.SpawnWaveOfEnemies(EnemyType.turretEnemy, new List<Vector3> { Vector3.zero }, 1, 1);
+        Run(1.1f);
+
+        Assert.InRange(arm.transform.position.y, -1.05f, -1f);
+    }
 }

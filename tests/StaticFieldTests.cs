@@ -29,4 +29,21 @@ public class StaticFieldTests : Scene
         Assert.NotNull(Object.FindAnyObjectByType<movement>());
         Assert.Equal(207f, fan.transform.rotation.eulerAngles.z, 0.5f);
     }
+
+    [Fact]
+    public void TheGrowingBubbleScalesByItsCountAndWrapsAfterEight()
+    {
+        var grow = Make<growBubble>("grow");
+        foreach (var (count, scale) in new[] { (1, 0.25f), (3, 0.5f), (6, 1f) })
+        {
+            grow.bubblesAbsorbed = count;
+            Run(0.02f);
+            Assert.Equal(scale, grow.transform.localScale.x);
+        }
+        (grow.bubblesAbsorbed, grow.timer) = (7, 4.99f);
+        Run(0.04f);
+
+        Assert.Equal(0, grow.bubblesAbsorbed);
+        Assert.Equal(0f, grow.transform.localScale.x);
+    }
 }
