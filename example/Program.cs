@@ -44,7 +44,7 @@ static class Program
         return gameObject;
     }
 
-    static T Collider<T>(this GameObject gameObject, float radius, bool isTrigger = false) where T : Collider, new()
+    static T AddCollider<T>(this GameObject gameObject, float radius, bool isTrigger = false) where T : Collider, new()
     {
         var collider = gameObject.AddComponent<T>();
         collider.radius = radius;
@@ -76,7 +76,7 @@ static class Program
         var bullet = Host.Prefab(name);
         bullet.tag = "player_bubble";
         bullet.layer = LayerMask.NameToLayer(layer);
-        bullet.Collider<Collider>(0.25f, isTrigger);
+        bullet.AddCollider<Collider>(0.25f, isTrigger);
         bullet.AddComponent<testShot>().speed = speed;
         return bullet;
     }
@@ -85,7 +85,7 @@ static class Program
     {
         var enemy = Host.Prefab(name);
         enemy.tag = "enemy";
-        enemy.Collider<Collider>(0.6f);
+        enemy.AddCollider<Collider>(0.6f);
         enemy.AddComponent<TController>();
         enemy.AddComponent<BubbleGunBehaviour>().Set("_spawnBulletSocket", enemy.transform).Set("_bulletGameObject", bullet).Set("_bulletSpawnCooldown", cooldown);
         enemy.AddComponent<EnemyHitDetection>();
@@ -109,7 +109,7 @@ static class Program
 
     static float Flat(Vector3 a, Vector3 b) => Vector3.Distance(new Vector3(a.x, 0, a.z), new Vector3(b.x, 0, b.z));
 
-    static InputAction.CallbackContext Input(InputActionPhase phase, float value = 0) => new InputAction.CallbackContext(phase, value);
+    static InputAction.CallbackContext Context(InputActionPhase phase, float value = 0) => new InputAction.CallbackContext(phase, value);
 
     static void Main()
     {
@@ -125,7 +125,7 @@ static class Program
 
         var spawn = new Vector3(0, 1, -12);
         var player = Make("Player", spawn, "Player", "Player");
-        player.Collider<CharacterController>(0.5f);
+        player.AddCollider<CharacterController>(0.5f);
         var movement = player.AddComponent<PlayerMovement>().Set("_movementSpeed", 4f).Set("_invertControlls", false);
         player.AddComponent<raycasting_script>();
         player.AddComponent<MouseClick>();
@@ -158,7 +158,7 @@ static class Program
             .Set("_startOpenend", true).Set("_openingDuration", 1f).Set("_closingDuration", 1f);
 
         var buttonObject = Make("Entrance button", new Vector3(0, 0.5f, -6));
-        buttonObject.Collider<Collider>(0.8f, true);
+        buttonObject.AddCollider<Collider>(0.8f, true);
         var button = buttonObject.AddComponent<ButtonBehaviour>();
         bool cleared = false;
         var arena = Make("Arena", Vector3.zero).AddComponent<ArenaManager>().Set("_delaySpawnPerWave", 3f).Set("_spawnSetEnemies", new[]
@@ -171,7 +171,7 @@ static class Program
 
         var stepObject = Make("Step button", new Vector3(-4, 0.5f, -10));
         var step = stepObject.AddComponent<ButtonLogic>();
-        (step.buttonCollide, step.buttonPressSpeed, step.buttonLocation) = (stepObject.Collider<CapsuleCollider>(0.8f, true), 0.2f, Make("Step button top", new Vector3(-4, 0.5f, -10)).transform);
+        (step.buttonCollide, step.buttonPressSpeed, step.buttonLocation) = (stepObject.AddCollider<CapsuleCollider>(0.8f, true), 0.2f, Make("Step button top", new Vector3(-4, 0.5f, -10)).transform);
 
         var arm = Make("Logic gate arm", new Vector3(6, -1, -12)).AddComponent<LogicGate>();
         arm.gateSpeed = 1;
@@ -189,16 +189,19 @@ static class Program
 
         Run(1.5f);
         Say("The player walks forward through the open gate, onto the entrance button.");
-        movement.ForwardInput(Input(InputActionPhase.Performed, 1));
+        movement.ForwardInput(Context(InputActionPhase.Performed, 1));
         Run(5, () => player.transform.position.z >= -6);
-        movement.ForwardInput(Input(InputActionPhase.Canceled));
+        movement.ForwardInput(Context(InputActionPhase.Canceled));
 
         Say("The player aims at the nearest enemy and shoots until the arena is cleared.");
         Run(60, () =>
         {
             var target = GameObject.FindGameObjectsWithTag("enemy").OrderBy(enemy => Flat(enemy.transform.position, player.transform.position)).FirstOrDefault();
-            if (target != null) UnityEngine.Input.mousePosition = ScreenPoint(target.transform.position);
-            if (target != null) interact.ShootInput(Input(InputActionPhase.Performed));
+            if (target != null)
+            {
+                Input.mousePosition = ScreenPoint(target.transform.position);
+                interact.ShootInput(Context(InputActionPhase.Performed));
+            }
             return cleared;
         });
         Run(1.5f);
@@ -208,11 +211,11 @@ static class Program
         {
             Run(10, () =>
             {
-                UnityEngine.Input.mousePosition = ScreenPoint(place);
-                movement.RightMouseInput(Input(InputActionPhase.Started));
+                Input.mousePosition = ScreenPoint(place);
+                movement.RightMouseInput(Context(InputActionPhase.Started));
                 return Flat(player.transform.position, place) < 0.1f;
             });
-            movement.RightMouseInput(Input(InputActionPhase.Canceled));
+            movement.RightMouseInput(Context(InputActionPhase.Canceled));
             Run(1);
         }
 
@@ -233,10 +236,10 @@ static class Program
         Sounds("pop", "fuse");
 
         var grow = Make("Growing bubble", new Vector3(0, 1, 6)).AddComponent<growBubble>();
-        grow.gameObject.Collider<Collider>(2);
+        grow.gameObject.AddCollider<Collider>(2);
         var bubble = Host.Prefab("Bubble");
         bubble.tag = "player_bubble";
-        bubble.Collider<Collider>(0.5f);
+        bubble.AddCollider<Collider>(0.5f);
         var flying = bubble.AddComponent<movement>();
         (flying.speed, flying.bubblesAbsorbed) = (0.5f, 1);
         Make("Bubble manager", new Vector3(0, 1, -4)).AddComponent<staticBubbleManager>().bubble = bubble;

@@ -34,8 +34,7 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public int pixelWidth = 1920, pixelHeight = 1080;
 
-        public static Camera main => Host.objects.Where(o => o.activeSelf && o.CompareTag("MainCamera"))
-            .Select(o => o.GetComponent<Camera>()).FirstOrDefault(camera => camera != null);
+        public static Camera main => Host.Active<Camera>().FirstOrDefault(camera => camera.gameObject.CompareTag("MainCamera"));
 
         public Ray ScreenPointToRay(Vector3 pos)
         {

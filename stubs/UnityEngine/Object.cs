@@ -58,8 +58,7 @@ namespace UnityEngine
         // Destroy takes effect at the end of the frame.
         public static void Destroy(Object obj) => Host.destroyQueue.Add(obj);
 
-        public static T FindAnyObjectByType<T>() where T : Object =>
-            Host.objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+        public static T FindAnyObjectByType<T>() where T : Object => Host.Active<T>().FirstOrDefault();
     }
 
     public sealed class GameObject : Object
