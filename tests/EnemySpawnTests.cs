@@ -71,11 +71,7 @@ public class EnemySpawnTests : Scene
             Set(EnemyType.turretEnemy, 2, 1, new Vector3(-5, 0, 0), new Vector3(5, 0, 0)),
             Set(EnemyType.turretEnemy, 1, 1, new Vector3(0, 0, 5)));
         int started = 0, ended = 0;
-        var startEvent = new UnityEngine.Events.UnityEvent();
-        startEvent.AddListener(() => started++);
-        var endEvent = new UnityEngine.Events.UnityEvent();
-        endEvent.AddListener(() => ended++);
-        arena.Set("_startAreaEvent", startEvent).Set("_delaySpawnPerWave", 1f).Set("_endAreaEvent", endEvent);
+        arena.Set("_startAreaEvent", Event(() => started++)).Set("_delaySpawnPerWave", 1f).Set("_endAreaEvent", Event(() => ended++));
 
         arena.StartArea();
         Assert.Equal(1, started);

@@ -51,15 +51,13 @@ public class GateAndButtonTests : Scene
         return walker;
     }
 
-    static ButtonBehaviour PressureButton(System.Action activated)
+    static ButtonBehaviour PressureButton(UnityEngine.Events.UnityAction activated)
     {
         var marker = new GameObject("underground");
         marker.transform.position = new Vector3(0, -1, 0);
         var button = Make<ButtonBehaviour>("button");
         button.gameObject.AddComponent<Collider>().isTrigger = true;
-        var activateEvent = new UnityEngine.Events.UnityEvent();
-        activateEvent.AddListener(() => activated());
-        return button.Set("_buttonTransform", button.transform).Set("_undergroundTransform", marker.transform).Set("_onActivateButtonEvent", activateEvent);
+        return button.Set("_buttonTransform", button.transform).Set("_undergroundTransform", marker.transform).Set("_onActivateButtonEvent", Event(activated));
     }
 
     [Fact]

@@ -91,9 +91,7 @@ public class PlayerTests : Scene
         player.gameObject.layer = LayerMask.NameToLayer("Player");
         player.gameObject.AddComponent<Collider>();
         var gun = player.gameObject.AddComponent<BubbleGunBehaviour>().Set("_spawnBulletSocket", player.transform).Set("_bulletGameObject", bullet);
-        var gunEvent = new UnityEngine.Events.UnityEvent();
-        gunEvent.AddListener(gun.ShootBubbleGun);
-        var interact = player.gameObject.AddComponent<PlayerInteract>().Set("_gunEvent", gunEvent);
+        var interact = player.gameObject.AddComponent<PlayerInteract>().Set("_gunEvent", Event(gun.ShootBubbleGun));
         Run(0.02f);
 
         interact.ShootInput(Context(InputActionPhase.Started));

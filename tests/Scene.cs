@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using UnityEngine.Events;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -20,6 +21,14 @@ public abstract class Scene : IDisposable
     {
         var sound = new GameObject(tag) { tag = tag };
         return sound.AddComponent<AudioSource>();
+    }
+
+    // A UnityEvent wired to one call, as a scene wires it in the Inspector.
+    protected static UnityEvent Event(UnityAction call)
+    {
+        var unityEvent = new UnityEvent();
+        unityEvent.AddListener(call);
+        return unityEvent;
     }
 
     protected static T Make<T>(string name, Vector3 position = default) where T : Component, new()
