@@ -49,42 +49,53 @@ public class EnemySpawnTests : Scene
     [Fact]
     public void AWaveLargerThanItsPointsComesWholeOverSeveralDelaysWhileTooSmallAPoolSpawnsNothing()
     {
-        var arena = Arena(new[] { Pool(EnemyType.turretEnemy, 3), Pool(EnemyType.movingEnemy, 3) },
-            Set(EnemyType.turretEnemy, 3, 1, new Vector3(-5, 0, 0), new Vector3(5, 0, 0)),
+        Sound("enemyDestroy");
+        var arena = Arena(new[] { Pool(EnemyType.turretEnemy, 4), Pool(EnemyType.movingEnemy, 3) },
+            Set(EnemyType.turretEnemy, 4, 1, new Vector3(-5, 0, 0), new Vector3(5, 0, 0)),
             Set(EnemyType.movingEnemy, 4, 1, new Vector3(0, 0, 5)));
 
         arena.StartArea();
         Assert.Equal(2, Active(EnemyType.turretEnemy).Length);
+        Kill(1);
         Run(0.9f);
-        Assert.Equal(2, Active(EnemyType.turretEnemy).Length);
+        var survivor = Assert.Single(Active(EnemyType.turretEnemy));
         Run(3);
 
+        Assert.Equal(new Vector3(5, 0, 0), survivor.transform.position);
         Assert.Equal(3, Active(EnemyType.turretEnemy).Length);
         Assert.Empty(Active(EnemyType.movingEnemy));
     }
 
     [Fact]
-    public void AnArenaClosesSpawnsItsSetsInTurnAndOpensOnlyWhenNoPooledEnemyIsActive()
+    public void AnArenaClosesSpawnsItsSetsInTurnAndOpensOnlyOnceAllHaveSpawnedAndNoneIsActive()
     {
         Sound("enemyDestroy");
         var arena = Arena(new[] { Pool(EnemyType.turretEnemy, 4) },
             Set(EnemyType.turretEnemy, 2, 1, new Vector3(-5, 0, 0), new Vector3(5, 0, 0)),
-            Set(EnemyType.turretEnemy, 1, 1, new Vector3(0, 0, 5)));
+            Set(EnemyType.turretEnemy, 3, 1, new Vector3(0, 0, 5), new Vector3(0, 0, -5)));
         int started = 0, ended = 0;
         arena.Set("_startAreaEvent", Event(() => started++)).Set("_delaySpawnPerWave", 1f).Set("_endAreaEvent", Event(() => ended++));
 
         arena.StartArea();
         Assert.Equal(1, started);
-        Assert.Equal(2, Active(EnemyType.turretEnemy).Length);
-        Run(1.1f);
-        var turrets = Active(EnemyType.turretEnemy);
-        Assert.Equal(3, turrets.Length);
-
-        turrets[0].GetComponent<EnemyHitDetection>().Idied();
-        turrets[1].GetComponent<EnemyHitDetection>().Idied();
+        Kill(2);
         Assert.Equal(0, ended);
-        turrets[2].GetComponent<EnemyHitDetection>().Idied();
+        Run(1.1f);
+        Kill(1);
+        Assert.Equal(0, ended);
+        Kill(1);
+        Assert.Equal(0, ended);
+        Run(1);
+        Kill(1);
         Assert.Equal(1, ended);
+    }
+
+    // The first `count` active turrets die as a third hit would kill them.
+    static void Kill(int count)
+    {
+        var turrets = Active(EnemyType.turretEnemy);
+        Assert.True(turrets.Length >= count);
+        foreach (var turret in turrets.Take(count)) turret.GetComponent<EnemyHitDetection>().Idied();
     }
 
     [Fact]

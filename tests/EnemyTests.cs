@@ -19,7 +19,7 @@ public class EnemyTests : Scene
     }
 
     [Fact]
-    public void ThreeProjectileHitsKillAnEnemyWhileOtherContactsCostNothing()
+    public void ThreeProjectileHitsKillAnEnemyEachTimeItComesBackWhileOtherContactsCostNothing()
     {
         var destroySound = Sound("enemyDestroy");
         var enemy = Make<EnemyHitDetection>("enemy");
@@ -45,6 +45,13 @@ public class EnemyTests : Scene
         Assert.False(enemy.gameObject.activeSelf);
         Assert.Same(enemy.gameObject, died);
         Assert.True(destroySound.isPlaying);
+
+        shot.transform.position = new Vector3(-9, 0, 0);
+        enemy.gameObject.SetActive(true);
+        Run(0.02f);
+        shot.transform.position = Vector3.zero;
+        Run(0.02f);
+        Assert.True(enemy.gameObject.activeSelf);
     }
 
     [Fact]

@@ -77,7 +77,7 @@ public class GateAndButtonTests : Scene
 
         Assert.Equal(-1f, button.transform.position.y, 3);
         button.ToggleButtonActive();
-        Run(1.1f);
+        Run(2.1f);
         Assert.Equal(0f, button.transform.position.y, 3);
     }
 

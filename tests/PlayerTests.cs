@@ -49,11 +49,11 @@ public class PlayerTests : Scene
         Assert.Equal(-2f, player.transform.position.z, 0.01f);
     }
 
-    [Fact]
-    public void ARightClickWalksByTheSignOfEachAxisUntilReleased()
+    [Theory, InlineData(false), InlineData(true)]
+    public void ARightClickWalksTowardThePointByTheSignOfEachAxisUntilReleased(bool inverted)
     {
         TopDownCamera();
-        var player = Player(false);
+        var player = Player(inverted);
         Input.mousePosition = new Vector3(1920, 1080, 0);
         Run(0.02f);
         player.RightMouseInput(Context(InputActionPhase.Started));

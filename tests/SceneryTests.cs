@@ -16,14 +16,14 @@ public class SceneryTests : Scene
         Run(5);
         Assert.InRange(camera.transform.position.x, 9.75f, 10.1f);
 
-        player.transform.position = new Vector3(0, 0, 0);
-        camera.transform.position = new Vector3(0, 5, -5);
+        var followed = camera.transform.position;
         camera.shakeDuration = 0.2f;
         camera.ShakeCamera();
-        Assert.NotEqual(-5f, camera.transform.position.z);
+        Assert.NotEqual(followed.z, camera.transform.position.z);
         for (int frame = 0; frame < 12; frame++, Host.RunFrame(0.02f)) camera.ShakeCamera();
         Assert.Equal(0f, camera.shakeDuration);
-        Assert.Equal(-5f, camera.transform.position.z);
+        Assert.Equal(followed.x, camera.transform.position.x);
+        Assert.Equal(followed.z, camera.transform.position.z);
     }
 
     [Fact]

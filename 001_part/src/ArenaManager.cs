@@ -89,10 +89,12 @@ public class ArenaManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Only fires the end event. The spawn index is not reset.
+    /// Fires the end event once every set has spawned. The spawn index is not reset.
     /// </summary>
     public void EndArena()
     {
+        if (_currentSpawnIndex < _spawnSetEnemies.Length)
+            return;
         _endAreaEvent.Invoke();
     }
 }

@@ -57,9 +57,9 @@ public class ButtonBehaviour : MonoBehaviour
             return;
         
         if (_isSubmerging)
-            UpdateGateInMotion(_submergingDuration, _undergroundTransform.position, _starterPos);
+            UpdateGateInMotion(_surfacingDuration, _undergroundTransform.position, _starterPos);
         else
-            UpdateGateInMotion(_surfacingDuration, _starterPos, _undergroundTransform.position);
+            UpdateGateInMotion(_submergingDuration, _starterPos, _undergroundTransform.position);
 
         // At 1 or more the motion is finished. The direction flips, so the next toggle reverses
         // it.

@@ -26,7 +26,7 @@ public class CameraMovement : MonoBehaviour
 
     void OnEnable() {
         // The shake offsets from this resting local position, which is captured whenever the
-        // component is enabled.
+        // component is enabled, at Start, and after each follow step while no shake runs.
         originalPos = camTransform.localPosition;
     }
 
@@ -38,7 +38,7 @@ public class CameraMovement : MonoBehaviour
             _playerTransform = FindAnyObjectByType<PlayerMovement>().transform;
         }
         transform.position = _playerTransform.position + _playerOffset;
-        
+        originalPos = camTransform.localPosition;
     }
 
     private void Update()
@@ -79,6 +79,8 @@ public class CameraMovement : MonoBehaviour
             directionToPlayer * Time.deltaTime * _cameraFollowSpeed * decreaseFollow;
 
         transform.position = transformPosition;
+        if (shakeDuration <= 0)
+            originalPos = camTransform.localPosition;
     }
 
     /// <summary>
@@ -92,6 +94,8 @@ public class CameraMovement : MonoBehaviour
             camTransform.localPosition = originalPos + UnityEngine.Random.insideUnitSphere * shakeAmount;
 
             shakeDuration -= Time.deltaTime * decreaseFactor;
+            if (shakeDuration <= 0)
+                camTransform.localPosition = originalPos;
         }
         else
         {

@@ -41,8 +41,8 @@ public class EnemyController : MonoBehaviour
     {
 
 
-        // The player's position is passed as the ray's direction, not as the end point.
-        if (Physics.Raycast(transform.position, playerTargetLocation.position, shootDistance, layerMask, QueryTriggerInteraction.Collide))
+        // The ray points from the enemy toward the player.
+        if (Physics.Raycast(transform.position, playerTargetLocation.position - transform.position, shootDistance, layerMask, QueryTriggerInteraction.Collide))
         {
             Debug.DrawRay(transform.position , newDirection, Color.red);
         }

@@ -26,7 +26,9 @@ public class EnemyHitDetection : MonoBehaviour
         Debug.Log("Enemy died ");
         GameObject.FindGameObjectWithTag("enemyDestroy").GetComponent<AudioSource>().Play();
         _onDiedEvent?.Invoke(gameObject);
-        // The object is deactivated, not destroyed. Listeners receive it before it is deactivated.
+        // The object is deactivated, not destroyed, with its lives back for when the pool reuses it.
+        // Listeners receive it before it is deactivated.
+        lives = 3;
         gameObject.SetActive(false);
     }
 }

@@ -127,16 +127,17 @@ public class EnemySpawnManager : MonoBehaviour
 
         // prepare the data to be used
         SpawnEnemiesInfo spawnData = _spawnDataToGo[dataIndex];
-        // Places one enemy per location per call. It stops early once the countdown drops below
-        // zero or the next index reaches the pool's last slot.
+        // Places one enemy per location per call, each in the next inactive slot. It stops early
+        // once the countdown drops below zero, no slot is inactive, or the next one is the pool's
+        // last slot.
         foreach (Vector3 location in spawnData.currentSpawnLocations)
         {
             enemies[EnemiesNum].transform.position = location;
             enemies[EnemiesNum].SetActive(true);
             spawnData.amountToSpawn--;
-            EnemiesNum++;
+            EnemiesNum = enemies.FindIndex(x => x.activeSelf == false);
             _TotalActiveEnemies++;
-            if (spawnData.amountToSpawn < 0 || EnemiesNum >= enemies.Count - 1)
+            if (spawnData.amountToSpawn < 0 || EnemiesNum == -1 || EnemiesNum >= enemies.Count - 1)
             {
                 // spawnData is a struct copy, so the decremented countdown must be written back to
                 // the list.
@@ -160,8 +161,8 @@ public class EnemySpawnManager : MonoBehaviour
         _TotalActiveEnemies--;
         gameObj.SetActive(false);
 
-        // check at the end
-        if (_TotalActiveEnemies <= 0 || _enemyPoolList.FindIndex(x => x.Value.FindIndex(y => y.activeSelf) != -1) == -1)
+        // check at the end, once no wave has enemies left to spawn
+        if ((_TotalActiveEnemies <= 0 || _enemyPoolList.FindIndex(x => x.Value.FindIndex(y => y.activeSelf) != -1) == -1) && _spawnDataToGo.Count == 0)
         {
             // Needs SetNewArenaManager to have been called before any enemy dies.
             _currentArenaManager.EndArena();

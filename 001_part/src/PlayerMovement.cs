@@ -27,7 +27,8 @@ public class PlayerMovement : MonoBehaviour
     }
     /// <summary>
     /// On press, each axis moves toward the clicked world point by its sign only, so movement is
-    /// straight or diagonal. The point is sampled once at press time.
+    /// straight or diagonal. The point is sampled once at press time. The signs are flipped with
+    /// the controls, so Update's flip still walks toward the point.
     /// </summary>
     public void RightMouseInput(InputAction.CallbackContext context)
     {
@@ -35,7 +36,7 @@ public class PlayerMovement : MonoBehaviour
         {
             mouseDirection = rayCasting_Script.worldPosition;
             mouseDirection = rayCasting_Script.worldPosition;
-            Vector3 RayDirection = mouseDirection - transform.position;
+            Vector3 RayDirection = (mouseDirection - transform.position) * _movementModifier;
             // An exact zero offset leaves that axis at its previous value.
             if (RayDirection.x < 0.0f)
             {
