@@ -78,9 +78,10 @@ public class EnemySpawnTests : Scene
 
         arena.StartArea();
         Assert.Equal(1, started);
+        Run(0.1f);
         Kill(2);
         Assert.Equal(0, ended);
-        Run(1.1f);
+        Run(1);
         Kill(1);
         Assert.Equal(0, ended);
         Kill(1);
