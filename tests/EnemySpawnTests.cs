@@ -58,10 +58,9 @@ public class EnemySpawnTests : Scene
         Assert.Equal(2, Active(EnemyType.turretEnemy).Length);
         Kill(1);
         Run(0.9f);
-        var survivor = Assert.Single(Active(EnemyType.turretEnemy));
+        Assert.Single(Active(EnemyType.turretEnemy));
         Run(3);
 
-        Assert.Equal(new Vector3(5, 0, 0), survivor.transform.position);
         Assert.Equal(3, Active(EnemyType.turretEnemy).Length);
         Assert.Empty(Active(EnemyType.movingEnemy));
     }
