@@ -96,7 +96,6 @@ public class EnemySpawnManager : MonoBehaviour
 
         SpawnEnemiesInfo spawnData;
         spawnData.currentSpawnLocations = spawnLocations;
-        spawnData.currentSpawnLocations = spawnLocations;
         spawnData.spawnDelay = spawnDelay; // the spawnDelay
         spawnData.spawnDelayCounter = spawnDelay; // the spawnDelay counter
         // Stored as amount minus one, capped to the pool's last index. E.g. amount 5 in a pool of

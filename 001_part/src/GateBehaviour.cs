@@ -45,12 +45,6 @@ public class GateBehaviour : MonoBehaviour
 
         // Needs an object tagged "gateOpen" with an AudioSource.
         GameObject.FindGameObjectWithTag("gateOpen").GetComponent<AudioSource>().Play();
-        
-
-        if (_isInMotion)
-        {
-            return;
-        }
 
         _isInMotion = true;
     }

@@ -35,7 +35,6 @@ public class PlayerMovement : MonoBehaviour
         if (context.started)
         {
             mouseDirection = rayCasting_Script.worldPosition;
-            mouseDirection = rayCasting_Script.worldPosition;
             Vector3 RayDirection = (mouseDirection - transform.position) * _movementModifier;
             // An exact zero offset leaves that axis at its previous value.
             if (RayDirection.x < 0.0f)
