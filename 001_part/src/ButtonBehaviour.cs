@@ -16,7 +16,7 @@ public class ButtonBehaviour : MonoBehaviour
 
     private bool _isInMotion = false;
     private bool _isSubmerging = false;
-    private float _gateMotionCounter;
+    private float _buttonMotionCounter;
     void Start()
     {
         // The position is captured once at Start. Later moves of the button transform do not
@@ -57,39 +57,39 @@ public class ButtonBehaviour : MonoBehaviour
             return;
         
         if (_isSubmerging)
-            UpdateGateInMotion(_surfacingDuration, _undergroundTransform.position, _starterPos);
+            UpdateButtonInMotion(_surfacingDuration, _undergroundTransform.position, _starterPos);
         else
-            UpdateGateInMotion(_submergingDuration, _starterPos, _undergroundTransform.position);
+            UpdateButtonInMotion(_submergingDuration, _starterPos, _undergroundTransform.position);
 
         // At 1 or more the motion is finished. The direction flips, so the next toggle reverses
         // it.
-        if (_gateMotionCounter >= 1)
+        if (_buttonMotionCounter >= 1)
         {
             _isInMotion = false;
-            _gateMotionCounter = 0;
+            _buttonMotionCounter = 0;
             _isSubmerging = !_isSubmerging;
         }
     }
 
-    private void UpdateGateInMotion(float duraionMod, Vector3 starterPosition, Vector3 desiredPosition)
+    private void UpdateButtonInMotion(float duraionMod, Vector3 starterPosition, Vector3 desiredPosition)
     {
-        var gatePosition = _buttonTransform.position;
+        var buttonPosition = _buttonTransform.position;
         
         // The counter goes from 0 to 1 over the given duration. Example: with a 2 s duration at 60
         // fps, each frame adds about 0.0083. Lerp clamps overshoot at the target.
-        _gateMotionCounter += Time.deltaTime / duraionMod ;
+        _buttonMotionCounter += Time.deltaTime / duraionMod ;
         
-        gatePosition.y = Mathf.Lerp(starterPosition.y, desiredPosition.y, _gateMotionCounter);
+        buttonPosition.y = Mathf.Lerp(starterPosition.y, desiredPosition.y, _buttonMotionCounter);
         
-        _buttonTransform.position = gatePosition;
+        _buttonTransform.position = buttonPosition;
     }
 
     private void OnTriggerEnter(Collider other)
     {
-        var layerKiller = LayerMask.NameToLayer("Player");
+        var playerLayer = LayerMask.NameToLayer("Player");
         // The button only reacts when it is at rest and surfaced, so the event cannot fire again
         // until it has gone down and come back up.
-        if (!_isInMotion && !_isSubmerging && other.gameObject.layer == layerKiller)
+        if (!_isInMotion && !_isSubmerging && other.gameObject.layer == playerLayer)
         {
             ToggleButtonActive();
             ButtonActivate();
