@@ -71,13 +71,13 @@ public class ButtonBehaviour : MonoBehaviour
         }
     }
 
-    private void UpdateButtonInMotion(float duraionMod, Vector3 starterPosition, Vector3 desiredPosition)
+    private void UpdateButtonInMotion(float duration, Vector3 starterPosition, Vector3 desiredPosition)
     {
         var buttonPosition = _buttonTransform.position;
         
         // The counter goes from 0 to 1 over the given duration. Example: with a 2 s duration at 60
         // fps, each frame adds about 0.0083. Lerp clamps overshoot at the target.
-        _buttonMotionCounter += Time.deltaTime / duraionMod ;
+        _buttonMotionCounter += Time.deltaTime / duration ;
         
         buttonPosition.y = Mathf.Lerp(starterPosition.y, desiredPosition.y, _buttonMotionCounter);
         

@@ -76,13 +76,13 @@ public class GateBehaviour : MonoBehaviour
         }
     }
 
-    private void UpdateGateInMotion(float duraionMod, Vector3 starterPosition, Vector3 desiredPosition)
+    private void UpdateGateInMotion(float duration, Vector3 starterPosition, Vector3 desiredPosition)
     {
         Vector3 newPos = _gateTransform.position;
 
         // E.g. a 3 s opening at 60 fps adds about 0.0056 per frame. Lerp clamps any overshoot past
         // 1, and only y changes.
-        _gateMotionCounter += Time.deltaTime / duraionMod;
+        _gateMotionCounter += Time.deltaTime / duration;
 
         newPos.y = Mathf.Lerp(starterPosition.y, desiredPosition.y, _gateMotionCounter);
 
