@@ -15,7 +15,7 @@ public class ButtonBehaviour : MonoBehaviour
     [SerializeField] private bool _startSubmerged;
 
     private bool _isInMotion = false;
-    private bool _isSubmerging = false;
+    private bool _isSubmerged = false;
     private float _buttonMotionCounter;
     void Start()
     {
@@ -25,15 +25,15 @@ public class ButtonBehaviour : MonoBehaviour
 
         if (_startSubmerged)
         {
-            _isSubmerging = false;
-            // _isSubmerging is false, so the first motion runs from the start position down to
+            _isSubmerged = false;
+            // _isSubmerged is false, so the first motion runs from the start position down to
             // underground, and the flag then flips to true.
             ToggleButtonActive();
         }
     }
 
     /// <summary>
-    /// This only starts a motion. The direction comes from _isSubmerging, and calls made while a
+    /// This only starts a motion. The direction comes from _isSubmerged, and calls made while a
     /// motion is running are ignored.
     /// </summary>
     public void ToggleButtonActive()
@@ -56,7 +56,7 @@ public class ButtonBehaviour : MonoBehaviour
         if (!_isInMotion)
             return;
         
-        if (_isSubmerging)
+        if (_isSubmerged)
             UpdateButtonInMotion(_surfacingDuration, _undergroundTransform.position, _starterPos);
         else
             UpdateButtonInMotion(_submergingDuration, _starterPos, _undergroundTransform.position);
@@ -67,7 +67,7 @@ public class ButtonBehaviour : MonoBehaviour
         {
             _isInMotion = false;
             _buttonMotionCounter = 0;
-            _isSubmerging = !_isSubmerging;
+            _isSubmerged = !_isSubmerged;
         }
     }
 
@@ -89,7 +89,7 @@ public class ButtonBehaviour : MonoBehaviour
         var playerLayer = LayerMask.NameToLayer("Player");
         // The button only reacts when it is at rest and surfaced, so the event cannot fire again
         // until it has gone down and come back up.
-        if (!_isInMotion && !_isSubmerging && other.gameObject.layer == playerLayer)
+        if (!_isInMotion && !_isSubmerged && other.gameObject.layer == playerLayer)
         {
             ToggleButtonActive();
             ButtonActivate();
