@@ -87,9 +87,9 @@ public class EnemySpawnManager : MonoBehaviour
     {
         // Takes the first pool of the type whose enemyAmount is at least amount. With none, the
         // wave is silently ignored.
-        int foundVal = _enemyPoolList.FindIndex(x => x.Key.enemyType == enemyType && !(x.Key.enemyAmount < amount));
+        int poolIndex = _enemyPoolList.FindIndex(x => x.Key.enemyType == enemyType && !(x.Key.enemyAmount < amount));
         // correct type not found or no enough enemies exist for amount
-        if (foundVal == -1)
+        if (poolIndex == -1)
         {
             return;
         }
@@ -100,11 +100,11 @@ public class EnemySpawnManager : MonoBehaviour
         spawnData.spawnDelayCounter = spawnDelay; // the spawnDelay counter
         // Stored as amount minus one, capped to the pool's last index. E.g. amount 5 in a pool of
         // 8 gives 4; amount 0 gives 0.
-        spawnData.amountToSpawn = Mathf.Clamp(amount - 1, 0, _enemyPoolList[foundVal].Value.Count - 1); // current amount being spawned
+        spawnData.amountToSpawn = Mathf.Clamp(amount - 1, 0, _enemyPoolList[poolIndex].Value.Count - 1); // current amount being spawned
         spawnData.totalAmountToSpawn = spawnData.amountToSpawn;
-        spawnData.indexOfEnemyPoolList = foundVal; // index correlation to the enemy spawn pool
+        spawnData.indexOfEnemyPoolList = poolIndex; // index correlation to the enemy spawn pool
 
-        _enemyPoolListUsedIndex.Add(foundVal);
+        _enemyPoolListUsedIndex.Add(poolIndex);
         _spawnDataToGo.Add(spawnData);
         
         // The first batch appears immediately; later batches follow after each spawnDelay.
@@ -117,8 +117,8 @@ public class EnemySpawnManager : MonoBehaviour
     {
         // selected enemies to use
         List<GameObject> enemies = _enemyPoolList[_spawnDataToGo[dataIndex].indexOfEnemyPoolList].Value;
-        int EnemiesNum = enemies.FindIndex(x => x.activeSelf == false);
-        if (EnemiesNum == -1)
+        int enemyIndex = enemies.FindIndex(x => x.activeSelf == false);
+        if (enemyIndex == -1)
         {
             Debug.Log("ERROR no inactive enemies!");
             return;
@@ -131,12 +131,12 @@ public class EnemySpawnManager : MonoBehaviour
         // last slot.
         foreach (Vector3 location in spawnData.currentSpawnLocations)
         {
-            enemies[EnemiesNum].transform.position = location;
-            enemies[EnemiesNum].SetActive(true);
+            enemies[enemyIndex].transform.position = location;
+            enemies[enemyIndex].SetActive(true);
             spawnData.amountToSpawn--;
-            EnemiesNum = enemies.FindIndex(x => x.activeSelf == false);
+            enemyIndex = enemies.FindIndex(x => x.activeSelf == false);
             _TotalActiveEnemies++;
-            if (spawnData.amountToSpawn < 0 || EnemiesNum == -1 || EnemiesNum >= enemies.Count - 1)
+            if (spawnData.amountToSpawn < 0 || enemyIndex == -1 || enemyIndex >= enemies.Count - 1)
             {
                 // spawnData is a struct copy, so the decremented countdown must be written back to
                 // the list.
