@@ -38,9 +38,9 @@ public class ArenaManager : MonoBehaviour
         // is still shared with the array element, so the additions persist.
         foreach (SpawnSetEnemiesInfo spawnInfo in _spawnSetEnemies)
         {
-            foreach (Transform transform in spawnInfo.spawnPoints)
+            foreach (Transform spawnPoint in spawnInfo.spawnPoints)
             {
-                spawnInfo.spawnPointsList.Add(transform.position);
+                spawnInfo.spawnPointsList.Add(spawnPoint.position);
             }
         }
     }
